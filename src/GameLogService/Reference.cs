@@ -17,6 +17,10 @@ namespace RememberGame.GameLogService {
         System.Collections.ObjectModel.ObservableCollection<GameStatistics> EndPegarEstatistica(System.IAsyncResult result);
     }
     
+    [System.Runtime.Serialization.DataContractAttribute(Name="GameStatistics", Namespace="http://schemas.datacontract.org/2004/07/Bravador.Web.DataBravador")]
+    public partial class GameStatistics : object {
+    }
+    
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class PegarEstatisticaCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
