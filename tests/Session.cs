@@ -3,7 +3,6 @@ using System.Linq;
 using System.ServiceModel;
 using System.Threading;
 using System.Windows.Controls;
-using RememberGame;
 using SilverlightHost;
 using Xunit;
 

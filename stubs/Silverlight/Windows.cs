@@ -1,7 +1,6 @@
 // Stand-in for Silverlight's System.Windows: the element tree, name scopes, data context and the application.
 // Headless: nothing is measured or drawn.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;

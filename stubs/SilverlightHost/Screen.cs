@@ -86,7 +86,7 @@ namespace SilverlightHost
         }
 
         // A left click: nothing where the element or a parent is collapsed or not hit-test visible.
-        public void Click(FrameworkElement target)
+        void Click(FrameworkElement target)
         {
             for (var e = target; e != null; e = e.Parent)
                 if (!e.IsHitTestVisible || e.Visibility != Visibility.Visible) return;
@@ -102,7 +102,7 @@ namespace SilverlightHost
         }
 
         // The pointer leaves the last element hovered and all within it, and enters the target and all within it.
-        public void Hover(FrameworkElement target)
+        void Hover(FrameworkElement target)
         {
             foreach (var e in hovered?.SelfAndDescendants() ?? Enumerable.Empty<FrameworkElement>())
                 e.RaiseMouse(false);
@@ -111,7 +111,7 @@ namespace SilverlightHost
                 e.RaiseMouse(true);
         }
 
-        public string Show()
+        string Show()
         {
             var text = new StringBuilder();
             Show(Root, null, 0, text);
