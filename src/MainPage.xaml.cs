@@ -51,7 +51,7 @@ namespace RememberGame
 
         private void ShowScore(eCardType theme, int mapX, int mapY)
         {
-            this.mainMenu.Visibility = Visibility.Visible;
+            this.mainMenu.Visibility = Visibility.Collapsed;
             this.game.Visibility = Visibility.Collapsed;
 
             // Checking the radio buttons also raises GameSelectedChanged on the score's selection

@@ -36,6 +36,7 @@ namespace RememberGame.Tests
 
             var screen = session.Do("show");
             Assert.DoesNotContain("btnAddScore", screen);
+            Assert.DoesNotContain("btnPlayGame", screen);
             Assert.Contains("rbNaruto: (x) Naruto", screen);
             Assert.Contains("rb4x3: (x) 4x3", screen);
             Assert.Matches("itensScore/0\n    \"1\"\n    \"ANA\"\n    \"12\"", screen);
@@ -56,6 +57,7 @@ namespace RememberGame.Tests
             session.WaitFor(() => session.Do("show").Contains("itensScore/2"));
             var ranking = session.Do("show");
             Assert.Contains("rbOnePiece: (x) One Piece", ranking);
+            Assert.DoesNotContain("btnPlayGame", ranking);
             Assert.Contains("rb4x3: (x) 4x3", ranking);
             Assert.Matches("\"1\"\n    \"CAU\"(.|\n)*\"2\"\n    \"BIA\"(.|\n)*\"3\"\n    \"ANA\"", ranking);
 
