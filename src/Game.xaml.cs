@@ -179,6 +179,8 @@ namespace RememberGame
                 // hides them and turns input back on.
                 FaceUpAllCards();
 
+                if (timer != null)
+                    timer.Stop();
                 timer = new DispatcherTimer();
                 timer.Interval = new TimeSpan(0, 0, 5);
                 timer.Tick += new EventHandler(timer_Tick);

@@ -41,9 +41,13 @@ namespace RememberGame.Tests
         {
             var session = new Session();
             session.StartGame("rbOnePiece", "rb4x3");
+            var game = session.Ui(() => (Game)session.Screen.Find("game"));
+            session.Do("wait 2");
+            session.Ui(() => { game.CreateMap(4, 3, eCardType.OnePiece); return 0; });
+            session.Do("wait 3.5");
+            Assert.False(session.Ui(() => session.Screen.Find("gameCanvas").IsHitTestVisible));
             session.EndPreview();
             var cards = session.Cards;
-            var game = session.Ui(() => (Game)session.Screen.Find("game"));
             int other = cards.ToList().FindIndex(c => c.Valor != cards[0].Valor);
             int third = cards.ToList().FindIndex(c => c.Valor == cards[0].Valor && c != cards[0]);
 
