@@ -123,14 +123,14 @@ namespace RememberGame
 
                 // Atualiza o score.
                 this.itensScore.ItemsSource = LCDScoreData;
+            }
 
-                // The follow-up runs after the list is shown, so the query uses the selection
-                // current at that moment.
-                if (this.isNewLoadingScore)
-                {
-                    this.isNewLoadingScore = false;
-                    this.LoadScore();
-                }
+            // The follow-up runs after the result, shown or failed, so the query uses the
+            // selection current at that moment.
+            if (this.isNewLoadingScore)
+            {
+                this.isNewLoadingScore = false;
+                this.LoadScore();
             }
         }
 
