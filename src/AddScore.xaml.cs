@@ -117,6 +117,7 @@ namespace RememberGame
 
         private void onUnloadAnimation_Completed(object sender, System.EventArgs e)
         {
+            this.btnAddScore.IsEnabled = true;
             if (this.GameScoreAdded != null)
                 this.GameScoreAdded(this, new RoutedEventArgs());
         }
@@ -142,12 +143,12 @@ namespace RememberGame
         }
 
         /// <summary>
-        /// The button comes back after any result, so a failed send can be tried again; only
-        /// success fades the panel out.
+        /// The button comes back at once after a failed send, so it can be tried again; success
+        /// fades the panel out, and the button comes back once the fade ends.
         /// </summary>
         void client_AddScoreCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            this.btnAddScore.IsEnabled = true;
+            this.btnAddScore.IsEnabled = e.Error != null;
             if (e.Error == null)
             {
                 this.onUnloadAnimation.Begin();
