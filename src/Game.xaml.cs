@@ -39,7 +39,7 @@ namespace RememberGame
         public eCardType Theme { get { return cardTheme; } }
         #endregion
 
-        #region Public Memebers
+        #region Public Members
         public Game()
         {
             InitializeComponent();
@@ -61,25 +61,24 @@ namespace RememberGame
         public int Flips
         {
             get { return _flips; }
-            set { _flips = value; FireProperyChanged("Flips"); }
+            set { _flips = value; FirePropertyChanged("Flips"); }
         }
 
         private TimeSpan _timeGame;
         public TimeSpan TimeGame
         {
             get { return _timeGame; }
-            set { _timeGame = value; FireProperyChanged("TimeGame"); }
+            set { _timeGame = value; FirePropertyChanged("TimeGame"); }
         }
         #endregion
 
         #region Private Members
         private void timerGame_Tick(object sender, EventArgs e)
         {
-            // 10,000,000 ticks of 100 ns make one second; the timer fires once per second.
-            TimeGame += new TimeSpan(10000000); //um segundo
+            TimeGame += new TimeSpan(TimeSpan.TicksPerSecond); //um segundo
         }
 
-        private void FireProperyChanged(string propertyName)
+        private void FirePropertyChanged(string propertyName)
         {
             if (this.PropertyChanged != null)
                 this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
