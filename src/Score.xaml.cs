@@ -103,7 +103,7 @@ namespace RememberGame
             if (e.Error == null)
             {
                 // Trata o resultado da consulta.
-                List<ScoreData> LCDScoreData = new List<ScoreData>();
+                List<ScoreData> listScoreData = new List<ScoreData>();
                 // The second OrderBy re-sorts by Pontos and is stable, so Tempo only breaks ties.
                 // Both are ascending: (5 pts, 0:40), (3 pts, 1:10), (3 pts, 0:50) rank as 0:50
                 // first, then 1:10, then 5 pts.
@@ -112,7 +112,7 @@ namespace RememberGame
                 {
                     var scoreLocal = score[i];
 
-                    LCDScoreData.Add(new ScoreData()
+                    listScoreData.Add(new ScoreData()
                     {
                         Ranking = i + 1,
                         Nome = scoreLocal.Jogador,
@@ -122,7 +122,7 @@ namespace RememberGame
                 }
 
                 // Atualiza o score.
-                this.itensScore.ItemsSource = LCDScoreData;
+                this.itensScore.ItemsSource = listScoreData;
             }
 
             // The follow-up runs after the result, shown or failed, so the query uses the
